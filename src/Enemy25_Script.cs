@@ -1,0 +1,53 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class Enemy25_Script : MonoBehaviour {
+
+	public Transform SightStart, SightEnd;
+	public LayerMask detectWhat;
+	public bool colliding;
+	private Animation anim;
+
+	private Player_script player;
+	private GameMaster GameMasterClass;
+
+	public float velocity = 1;
+
+	void Start () 
+	{
+		player = GameObject.FindGameObjectWithTag ("Player").GetComponent<Player_script>();
+		GameMasterClass = GameObject.FindGameObjectWithTag ("GameMaster").GetComponent<GameMaster>();
+		anim = GetComponent<Animation> ();
+		// This global setting lets linecasts that begin inside a collider report that collider.
+		Physics2D.queriesStartInColliders = true;
+	}
+		
+	void FixedUpdate () 
+	{
+		// The vertical component is copied so falling and gravity are not overridden.
+		GetComponent<Rigidbody2D>().velocity = new Vector2 (velocity, GetComponent<Rigidbody2D>().velocity.y);
+		colliding = Physics2D.Linecast (SightStart.position, SightEnd.position, detectWhat);
+		if (colliding == true) 
+		{
+			transform.localScale = new Vector2 (transform.localScale.x*-1, transform.localScale.y);
+			// Reversing here together with the flip keeps the sprite facing its direction of
+			// travel.
+			velocity *= -1;
+		}
+	}
+
+	void OnDrawGizmos() 
+	{
+		Gizmos.color = Color.magenta;
+	}
+
+	//enemy deals damage to player
+	void OnTriggerEnter2D(Collider2D col)
+	{
+		if(col.CompareTag("Player"))
+		{
+			player.Damage(GameMasterClass.Enemy_25_Damage_Amount);
+			StartCoroutine (player.Knockback (0.02f, 300, player.transform.position));
+		}
+	}
+}
