@@ -46,7 +46,7 @@ public class Enemy8_Script : MonoBehaviour {
 	{
 		if(col.CompareTag("Player"))
 		{
-			player.Damage(GameMasterClass.Enemy_3_Damage_Amount);
+			player.Damage(GameMasterClass.Enemy_8_Damage_Amount);
 			// The knockback coroutine belongs to this enemy and ends if the enemy is destroyed.
 			StartCoroutine (player.Knockback (0.02f, 300, player.transform.position));
 		}
