@@ -20,6 +20,21 @@ static class Play
 		Engine.Frame();
 	}
 
+	// The first level, reached as a new player reaches it: from the menu's New Game.
+	public static void NewGame()
+	{
+		Load(1);
+		Do("click", "NewGame");
+		Frames(1);
+	}
+
+	// Loads a scene as the game does, keeping the prefs, and runs the frame in which it starts.
+	public static void Reload(int level)
+	{
+		Application.LoadLevel(level);
+		Frames(2);
+	}
+
 	public static void Frames(int count)
 	{
 		for (int i = 0; i < count; i++)
