@@ -44,7 +44,11 @@ public static class Program
 			Engine.Leave(PlayerCollider(), GameObject.FindGameObjectWithTag(argument).GetComponent<Collider2D>());
 		if (command == "axis")
 			return;
+		int built = Scenes.built;
 		for (int i = 0; i < frames; i++)
+			Engine.Frame();
+		// A scene that was just loaded starts in the next frame, as the player would see it.
+		if (Scenes.built != built)
 			Engine.Frame();
 	}
 

@@ -16,6 +16,7 @@ public static class Scenes
 	public static readonly Dictionary<string, GameObject> made = new Dictionary<string, GameObject>();
 	public static readonly List<GameObject> panels = new List<GameObject>();
 	public static readonly List<MonoBehaviour> scripts = new List<MonoBehaviour>();
+	public static int built;
 
 	public static GameObject Get(string name)
 	{
@@ -27,6 +28,7 @@ public static class Scenes
 		made.Clear();
 		panels.Clear();
 		scripts.Clear();
+		built++;
 		if (level == 0)
 			Script<SplashScript>(Make("Splash"));
 		else if (level <= 3)

@@ -4,12 +4,6 @@ using Xunit;
 
 public class MenuTests
 {
-	static void Click(string method)
-	{
-		Play.Do("click", method);
-		Play.Frames(1);
-	}
-
 	// The menu scene as a returning player sees it: a save made, then the menu loaded again.
 	static void MenuWithSave()
 	{
@@ -17,7 +11,7 @@ public class MenuTests
 		PlayerPrefs.SetInt("LatestLevel", 6);
 		PlayerPrefs.SetInt("LevelHighestScore5", 90);
 		PlayerPrefs.SetInt("AttchivedTropy5", 2);
-		Click("HomeScrren");
+		Play.Do("click", "HomeScrren");
 	}
 
 	[Fact]
@@ -74,7 +68,7 @@ public class MenuTests
 	public void MenuButtonsLoadTheirScenes(string button, int level)
 	{
 		MenuWithSave();
-		Click("Levels");
+		Play.Do("click", "Levels");
 		Play.Do("click", button);
 		Assert.Equal(level, Application.loadedLevel);
 	}

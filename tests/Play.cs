@@ -25,7 +25,6 @@ static class Play
 	{
 		Load(1);
 		Do("click", "NewGame");
-		Frames(1);
 	}
 
 	// Loads a scene as the game does, keeping the prefs, and runs the frame in which it starts.

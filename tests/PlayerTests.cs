@@ -259,7 +259,6 @@ public class PlayerTests
 		Play.Do("touch", "Instant Death Objects");
 		Assert.Equal(3, PlayerPrefs.GetInt("SkullNumber"));
 		Assert.Equal(4, Application.loadedLevel);
-		Play.Frames(1);
 		Assert.NotSame(first, Scenes.Get("Player"));
 		Assert.Equal("X 3", Master.Sulls_NumberText.text);
 	}

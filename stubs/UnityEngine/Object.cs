@@ -101,16 +101,6 @@ namespace UnityEngine
 				Copy(child.gameObject, copy.transform, copies);
 			return copy;
 		}
-
-		public override bool Equals(object other)
-		{
-			return other is Object && this == (Object)other;
-		}
-
-		public override int GetHashCode()
-		{
-			return base.GetHashCode();
-		}
 	}
 
 	public class GameObject : Object
