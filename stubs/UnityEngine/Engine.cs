@@ -199,8 +199,13 @@ namespace UnityEngine
 			}
 			catch (TargetInvocationException e)
 			{
-				Debug.Log(e.InnerException.GetType().Name + ": " + e.InnerException.Message + "\n" + e.InnerException.StackTrace);
+				Log(e.InnerException);
 			}
+		}
+
+		static void Log(Exception e)
+		{
+			Debug.Log(e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace);
 		}
 
 		internal static void StartRoutine(MonoBehaviour owner, IEnumerator body)
@@ -211,8 +216,16 @@ namespace UnityEngine
 		static void Resume(Routine r)
 		{
 			routines.Remove(r);
-			if (!r.owner || !r.owner.gameObject.activeInHierarchy || !r.body.MoveNext())
+			try
+			{
+				if (!r.owner || !r.owner.gameObject.activeInHierarchy || !r.body.MoveNext())
+					return;
+			}
+			catch (Exception e)
+			{
+				Log(e);
 				return;
+			}
 			WaitForSeconds wait = r.body.Current as WaitForSeconds;
 			r.resumeAt = wait != null ? now + wait.seconds : 0;
 			r.resumeFrame = wait != null ? 0 : frameCount + 1;
