@@ -1,13 +1,10 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Play;
 
 public class LevelTests
 {
-	static GameMaster Master { get { return Play.Get<GameMaster>("GameMaster"); } }
-
-	static Player_script Player { get { return Play.Get<Player_script>("Player"); } }
-
 	[Fact]
 	public void LevelStartRestoresSkullsStartsMusicAndAdsAndTheHudFollows()
 	{

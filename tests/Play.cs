@@ -50,6 +50,10 @@ static class Play
 		Program.Run(command, argument);
 	}
 
+	public static GameMaster Master { get { return Get<GameMaster>("GameMaster"); } }
+
+	public static Player_script Player { get { return Get<Player_script>("Player"); } }
+
 	public static T Get<T>(string name)
 	{
 		return Scenes.Get(name).GetComponent<T>();

@@ -1,12 +1,9 @@
 using UnityEngine;
 using Xunit;
+using static Play;
 
 public class PlayerTests
 {
-	static GameMaster Master { get { return Play.Get<GameMaster>("GameMaster"); } }
-
-	static Player_script Player { get { return Play.Get<Player_script>("Player"); } }
-
 	static Rigidbody2D Body { get { return Play.Get<Rigidbody2D>("Player"); } }
 
 	// Runs frames until the next fixed step has changed the player's speed.

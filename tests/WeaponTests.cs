@@ -1,13 +1,10 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Play;
 
 public class WeaponTests
 {
-	static GameMaster Master { get { return Play.Get<GameMaster>("GameMaster"); } }
-
-	static Player_script Player { get { return Play.Get<Player_script>("Player"); } }
-
 	static Player_Damage_Enmey Enemy { get { return Play.Get<Player_Damage_Enmey>("Enemy3Health"); } }
 
 	static void Swing(string button, string target)

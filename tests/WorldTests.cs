@@ -2,6 +2,7 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Play;
 
 // Counts the copies of a prefab that the game spawns: each copy wakes once.
 public class Counted : MonoBehaviour
@@ -16,10 +17,6 @@ public class Counted : MonoBehaviour
 
 public class WorldTests
 {
-	static GameMaster Master { get { return Play.Get<GameMaster>("GameMaster"); } }
-
-	static Player_script Player { get { return Play.Get<Player_script>("Player"); } }
-
 	public WorldTests()
 	{
 		Play.NewGame();
