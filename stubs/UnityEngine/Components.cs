@@ -70,12 +70,6 @@ namespace UnityEngine
 			return parameters.TryGetValue(name, out value) && (bool)value;
 		}
 
-		public float GetFloat(string name)
-		{
-			object value;
-			return parameters.TryGetValue(name, out value) ? (float)value : 0;
-		}
-
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
 		{
 			return new AnimatorStateInfo();
