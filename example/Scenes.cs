@@ -109,6 +109,7 @@ public static class Scenes
 		GameObject groundCheck = Make("GroundCheck", playerObject.transform, null, 0, -0.5f);
 		Box(groundCheck, true);
 		Script<IsPlayerGrounded>(groundCheck);
+		Box(Make("Ground", null, null, 0, -1), false);
 
 		GameObject sword = Make("Sword", playerObject.transform);
 		sword.AddComponent<Animator>();

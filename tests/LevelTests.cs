@@ -138,14 +138,15 @@ public class LevelTests
 	}
 
 	[Theory]
-	[InlineData(545, "banner shown")]
-	[InlineData(537, "banner hidden")]
-	[InlineData(495, "banner hidden")]
-	public void TheBannerFollowsTheLevelTimeWindows(float time, string line)
+	[InlineData(537)]
+	[InlineData(495)]
+	public void TheBannerFollowsTheLevelTimeWindows(float hideAt)
 	{
 		Play.NewGame();
-		Master.LevelTime = time;
-		Assert.Contains(line, Play.Log(() => Play.Frames(1)));
+		Master.LevelTime = 545;
+		Assert.Single(Play.Log(() => Play.Frames(5)).Split('\n'), line => line == "banner shown");
+		Master.LevelTime = hideAt;
+		Assert.Contains("banner hidden", Play.Log(() => Play.Frames(1)));
 		Master.LevelTime = 520;
 		Assert.Equal("", Play.Log(() => Play.Frames(1)));
 	}

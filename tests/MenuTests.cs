@@ -34,6 +34,11 @@ public class MenuTests
 		Assert.False(Play.Shown("ContinueButton"));
 		Assert.False(Play.Shown("LevelsButton"));
 		Assert.True(Play.Shown("NewGameText"));
+		Assert.Equal("ContinueButton is hidden", Play.Log(() => Play.Do("click", "Continue")).Trim());
+		Assert.Equal(1, Application.loadedLevel);
+		Assert.Equal("no button calls Foo", Play.Log(() => Play.Do("click", "Foo")).Trim());
+		Assert.Contains("not a number", Play.Log(() => Play.Do("frames", "x")));
+		Assert.Contains("not a number", Play.Log(() => Play.Do("axis", "Horizontal x")));
 		Play.Do("click", "NewGame");
 		Assert.Equal(4, Application.loadedLevel);
 		Assert.Equal(4, PlayerPrefs.GetInt("SkullNumber"));

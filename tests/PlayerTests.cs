@@ -14,14 +14,6 @@ public class PlayerTests
 			Play.Frames(1);
 	}
 
-	static Collider2D Ground()
-	{
-		Collider2D ground = Scenes.Box(Scenes.Make("Ground", null, null, 0, -1), false);
-		Engine.Touch(Play.Box("GroundCheck"), ground);
-		Play.Frames(2);
-		return ground;
-	}
-
 	[Fact]
 	public void TheAxisTurnsAndPushesThePlayer()
 	{
@@ -31,6 +23,7 @@ public class PlayerTests
 		Assert.Equal(new Vector3(-1.2f, 1.2f, 1.2f), Player.transform.localScale);
 		Assert.False(Player.IsFacingRight);
 		Assert.True(Body.velocity.x < 0);
+		Assert.Contains("facing left | velocity (-", Program.Status());
 		Play.Do("axis", "Horizontal 1");
 		Play.Frames(10);
 		Assert.Equal(new Vector3(1.2f, 1.2f, 1.2f), Player.transform.localScale);
@@ -57,13 +50,13 @@ public class PlayerTests
 	public void JumpOnTheGroundArmsOneAirJump()
 	{
 		Play.NewGame();
-		Collider2D ground = Ground();
+		Play.Do("touch", "Ground by GroundCheck");
 		Assert.True(Player.grounded);
 		Play.Do("press", "Jump");
 		float jump = Body.velocity.y;
 		Assert.True(jump > 0);
 		Assert.True(Player.CanDubleJump);
-		Engine.Leave(Play.Box("GroundCheck"), ground);
+		Play.Do("leave", "Ground by GroundCheck");
 		Assert.False(Player.grounded);
 		Play.Do("press", "Jump");
 		Assert.Equal(2 * jump, Body.velocity.y, 3);
@@ -97,7 +90,7 @@ public class PlayerTests
 	{
 		Play.NewGame();
 		SystemInfo.deviceType = DeviceType.Handheld;
-		Ground();
+		Play.Do("touch", "Ground by GroundCheck");
 		Play.Do("axis", "Horizontal -1");
 		Play.Frames(3);
 		Assert.False(Player.IsFacingRight);
@@ -116,6 +109,8 @@ public class PlayerTests
 		Assert.Equal(Master.CoinValue.ToString(), Master.PopText_Coin.text);
 		Assert.True(Play.Shown("PopText"));
 		Assert.True(Scenes.Get("Coin") == null);
+		Assert.Equal("nothing to touch: Coin", Play.Log(() => Play.Do("touch", "Coin")).Trim());
+		Assert.Equal(Master.CoinValue, Master.Score);
 		Play.Seconds(0.3f);
 		Assert.False(Play.Shown("PopText"));
 	}
@@ -244,8 +239,8 @@ public class PlayerTests
 		Assert.Equal(Player.MaxHealth - Master.Spiks_DamageAmount, Player.CurrentHealth);
 		Play.Seconds(Player.HealthDamage_Delay);
 		Assert.False(Player.invincible);
-		Engine.Touch(Play.Box("Player"), Play.Box("Enemy1"));
-		Assert.Equal(Player.MaxHealth - Master.Spiks_DamageAmount - Master.Enemy_1_Damage_Amount, Player.CurrentHealth);
+		Play.Do("touch", "Enemy3");
+		Assert.Equal(Player.MaxHealth - Master.Spiks_DamageAmount - Master.Enemy_3_Damage_Amount, Player.CurrentHealth);
 	}
 
 	[Fact]

@@ -10,9 +10,9 @@ public class WeaponTests
 	static void Swing(string button, string target)
 	{
 		Play.Do("press", button);
-		Engine.Touch(Play.Box("AttackTrigger"), Play.Box(target));
+		Play.Do("touch", target + " by AttackTrigger");
 		Play.Seconds(0.35f);
-		Engine.Leave(Play.Box("AttackTrigger"), Play.Box(target));
+		Play.Do("leave", target + " by AttackTrigger");
 	}
 
 	static GameObject Shoot()
@@ -30,7 +30,7 @@ public class WeaponTests
 		Play.Do("press", "f");
 		Assert.True(trigger.enabled);
 		Assert.True(Play.Get<Animator>("Sword").GetBool("Sword_Attacking"));
-		Engine.Touch(trigger, Play.Box("Enemy3Health"));
+		Play.Do("touch", "Enemy_3 by AttackTrigger");
 		Assert.Equal(Enemy.MaxHealth - Play.Get<AttackTrigger>("AttackTrigger").Damage_To_Enemy3_Value, Enemy.CurrentHealth);
 		Play.Seconds(0.25f);
 		Assert.True(trigger.enabled);
@@ -82,7 +82,7 @@ public class WeaponTests
 		Play.Seconds(bow.DestroyArrowAfter - 0.5f);
 		Assert.True(arrow == null);
 		arrow = Shoot();
-		Engine.Touch(arrow.transform.FindChild("ArrowTrigger").GetComponent<Collider2D>(), Play.Box("Enemy3Health"));
+		Play.Do("touch", "Enemy_3 by ArrowTrigger");
 		Assert.Equal(Enemy.MaxHealth - Play.Get<ArrowAttackTrigger>("ArrowTrigger").ArrowDamage_To_Enemy3, Enemy.CurrentHealth);
 		Play.Frames(1);
 		Assert.True(arrow == null);

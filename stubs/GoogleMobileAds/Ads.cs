@@ -1,5 +1,6 @@
 // Plain stand-in for the Google Mobile Ads plugin types that src/ uses and src/GoogleMobileAds lacks.
-// There is no ad network here: LoadAd gives a blank ad at once, and each call prints one line.
+// There is no ad network here: LoadAd gives a blank ad at once, and each call prints one line; the
+// banner prints "banner shown" / "banner hidden" only when it appears or goes away.
 using System;
 using UnityEngine;
 
@@ -44,15 +45,27 @@ namespace GoogleMobileAds.Api
 
 	public class BannerView
 	{
+		bool showing;
+
 		public BannerView(string adUnitId, AdSize adSize, AdPosition position)
 		{
 		}
 
 		public void LoadAd(AdRequest request) { Debug.Log("banner loaded"); }
 
-		public void Show() { Debug.Log("banner shown"); }
+		public void Show()
+		{
+			if (!showing)
+				Debug.Log("banner shown");
+			showing = true;
+		}
 
-		public void Hide() { Debug.Log("banner hidden"); }
+		public void Hide()
+		{
+			if (showing)
+				Debug.Log("banner hidden");
+			showing = false;
+		}
 
 		public void Destroy() { Debug.Log("banner destroyed"); }
 	}
