@@ -133,6 +133,12 @@ public class ArrowAttackTrigger : MonoBehaviour {
             Destroy(transform.parent.gameObject);
         }
 
+        if (!col.isTrigger && col.CompareTag("Enemy_11"))
+        {
+            col.SendMessageUpwards("Damage", ArrowDamage_To_Enemy11);
+            Destroy(transform.parent.gameObject);
+        }
+
         // Each branch pairs a tag with its own damage field. For example, an Enemy_12 hit passes
         // ArrowDamage_To_Enemy12.
         if (!col.isTrigger && col.CompareTag("Enemy_12"))

@@ -78,12 +78,13 @@ public class ArrowTrap_3_2_1_Script : MonoBehaviour {
         if (distance_To_Target < ArrowTrap_Awareness_Radios)
         {
 
-            // A fireRate of zero removes the cooldown, so the trap shoots and plays the sound on
-            // every frame the target is in range.
+            // A fireRate of zero removes the cooldown, so the trap shoots on every frame the target
+            // is in range, and the sound plays with each volley that Shoot lets through.
             if (fireRate == 0)
             {
+                if (Time.time >= timeToSpawnEffect)
+                    source.PlayOneShot(GameMasterClass.Bow_Audio);
                 Shoot();
-                source.PlayOneShot(GameMasterClass.Bow_Audio);
 
             }
             else

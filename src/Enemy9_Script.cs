@@ -61,8 +61,9 @@ public class Enemy9_Script : MonoBehaviour
 			// example, 2 gives 0.5 s.
 			if (fireRate == 0)
 			{
+				if (Time.time >= timeToSpawnEffect)
+					source.PlayOneShot(GameMasterClass.Bow_Audio);
 				Shoot();
-				source.PlayOneShot(GameMasterClass.Bow_Audio);
 			} 
 
 			else if (Time.time > timeToFire)

@@ -73,8 +73,9 @@ public class Gost_Script : MonoBehaviour {
 				//Start Attacking
 				if (fireRate == 0)
 			    {
+					if (Time.time >= timeToSpawnEffect)
+						source.PlayOneShot(GameMasterClass.Bow_Audio);
 				    Shoot();
-					source.PlayOneShot(GameMasterClass.Bow_Audio);
 			    }
 				else
 			    {

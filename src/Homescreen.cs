@@ -67,8 +67,8 @@ public class HomeScreen : MonoBehaviour {
 			AudioButton.image.sprite = Mute_ButtonImage;
 		}
 		
-		// Called right after the request, so it usually logs "not ready" unless the ad loads at
-		// once.
+		// Called right after the request, so it usually logs "not ready" and the loaded handler
+		// shows the ad once it arrives.
 		ShowInterstitial();
 	}
 	
@@ -246,6 +246,7 @@ public class HomeScreen : MonoBehaviour {
 	public void HandleInterstitialLoaded(object sender, EventArgs args)
 	{
 		MonoBehaviour.print("HandleInterstitialLoaded event received.");
+		ShowInterstitial();
 		
 	}
 	

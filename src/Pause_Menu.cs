@@ -49,8 +49,7 @@ public class Pause_Menu : MonoBehaviour
 			paused = !paused;                                   //toggle pause
 		}
 		
-		// Only three flag combinations are handled. With paused false and HelpCheck true none
-		// match, so the panels and timeScale keep their last state.
+		// Unpausing hides help as well, so Resume or the pause key also leaves the help panel.
 		if (paused && !HelpCheck)                                        //if paused = true
 		{
 			PauseUI.SetActive(true);                            //show the pause menu
@@ -64,9 +63,11 @@ public class Pause_Menu : MonoBehaviour
                 hiddenBanner = false;
             }
 		}
-		if (!paused && !HelpCheck)                                       //if it's not paused
+		if (!paused)                                                     //if it's not paused
 		{
 			PauseUI.SetActive(false);                           //hide the pause menu
+			HelpUI.SetActive(false);
+			HelpCheck = false;
 			Time.timeScale = 1;                                 //time is normal speed
             if (hiddenBanner == false)
             {

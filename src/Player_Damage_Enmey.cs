@@ -68,8 +68,8 @@ public class Player_Damage_Enmey : MonoBehaviour {
     }
 
     /// <summary>
-    /// The score depends on this object's tag. A tag with no branch here, including Enemy_11, adds
-    /// no score and shows no popup.
+    /// The score depends on this object's tag. A tag with no branch here adds no score and shows
+    /// no popup.
     /// </summary>
     public void AddScore()
     {
@@ -135,6 +135,12 @@ public class Player_Damage_Enmey : MonoBehaviour {
         {
             GameMasterClass.Score += GameMasterClass.KillEnemy_10_Value;
             GameMasterClass.PopText_Coin.text = GameMasterClass.KillEnemy_10_Value + "";
+            StartCoroutine(player.EnableAndDisable(0.3f, player.PopText_Coin_Notification));
+        }
+        else if (gameObject.tag == "Enemy_11")
+        {
+            GameMasterClass.Score += GameMasterClass.KillEnemy_11_Value;
+            GameMasterClass.PopText_Coin.text = GameMasterClass.KillEnemy_11_Value + "";
             StartCoroutine(player.EnableAndDisable(0.3f, player.PopText_Coin_Notification));
         }
         else if (gameObject.tag == "Enemy_12")

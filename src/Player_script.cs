@@ -287,15 +287,15 @@ public class Player_script : MonoBehaviour {
 		}
 		
 
-		if (grounded == false) {
+		wallCheck = Physics2D.OverlapCircle (wallCheckPoint.position, 0.1f, wallLayerMask.value);
 
-			wallCheck = Physics2D.OverlapCircle (wallCheckPoint.position, 0.1f, wallLayerMask.value);
+		if (grounded == false) {
 
 			if(SystemInfo.deviceType == DeviceType.Desktop){
 
 						// && binds before ||, so this reads as (facing right and axis above 0.1)
-						// or (facing left and axis below 0.1).
-						if ( IsFacingRight && Input.GetAxis("Horizontal") > 0.1f || !IsFacingRight && Input.GetAxis("Horizontal") < 0.1f){
+						// or (facing left and axis below -0.1).
+						if ( IsFacingRight && Input.GetAxis("Horizontal") > 0.1f || !IsFacingRight && Input.GetAxis("Horizontal") < -0.1f){
 
 								if(wallCheck == true){
 
@@ -336,7 +336,7 @@ public class Player_script : MonoBehaviour {
 
 			}else {
 
-				if ( IsFacingRight && CnInputManager.GetAxis("Horizontal") > 0.1f || !IsFacingRight && CnInputManager.GetAxis("Horizontal") < 0.1f){
+				if ( IsFacingRight && CnInputManager.GetAxis("Horizontal") > 0.1f || !IsFacingRight && CnInputManager.GetAxis("Horizontal") < -0.1f){
 					
 					if(wallCheck == true){
 						
@@ -821,8 +821,7 @@ public class Player_script : MonoBehaviour {
 
 				rb2D.velocity = new Vector2 (rb2D.velocity.x, 0.0f);
 		
-				// The loop has no yield, so all pushes land in one frame. The count is
-				// KnockDuration / deltaTime rounded up, e.g. 0.02 with a 0.0167 step gives 2.
+				// One push a frame until KnockDuration has passed.
 				while (KnockDuration > timer) {
 			
 						timer += Time.deltaTime;
@@ -831,9 +830,8 @@ public class Player_script : MonoBehaviour {
 						// KnockbackPower.
 						rb2D.AddForce(new Vector3(KnockbackDirection.x * - 10, KnockbackDirection.y + KnockbackPower, transform.position.z));
 			
+						yield return 0;
 				}
-
-				yield return 0;
 
 	}
 

@@ -72,9 +72,10 @@ public class Trap_Script : MonoBehaviour {
 			// seconds apart, e.g. 2 gives 0.5 s.
 			if (fireRate == 0) {
 
-				Shoot ();
+				if (Time.time >= timeToSpawnEffect)
+					source.PlayOneShot (GameMasterClass.Bow_Audio);
 
-				source.PlayOneShot (GameMasterClass.Bow_Audio);
+				Shoot ();
 				
 			} else if (Time.time > timeToFire) {
 				

@@ -84,7 +84,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void HelpReplacesThePausePanelAndKeepsTimeStopped()
+	public void HelpReplacesThePausePanelUntilTheGameResumes()
 	{
 		Play.NewGame();
 		Play.Do("click", "Pause_Clicked");
@@ -97,8 +97,8 @@ public class LevelTests
 		Assert.True(Play.Shown("PausePanel"));
 		Play.Do("click", "Help");
 		Play.Do("click", "Pause_Clicked");
-		Assert.True(Play.Shown("HelpPanel"));
-		Assert.Equal(0, Time.timeScale);
+		Assert.False(Play.Shown("HelpPanel"));
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Fact]

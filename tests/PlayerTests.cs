@@ -86,6 +86,32 @@ public class PlayerTests
 	}
 
 	[Fact]
+	public void AWallHoldsThePlayerOnlyWhilePushedAndLetsGoOnceItWalksAwayOnTheGround()
+	{
+		Play.NewGame();
+		Play.Do("axis", "Horizontal -1");
+		Play.Frames(1);
+		Play.Do("axis", "Horizontal 0");
+		GameObject wall = Scenes.Make("Wall", null, null, -1, 0);
+		wall.layer = Scenes.WallLayer;
+		Scenes.Box(wall, false);
+		Play.Frames(2);
+		Assert.False(Player.wallSliding);
+		SystemInfo.deviceType = DeviceType.Handheld;
+		Play.Frames(2);
+		Assert.False(Player.wallSliding);
+		Play.Do("axis", "Horizontal -1");
+		Play.Frames(1);
+		Assert.True(Player.wallSliding);
+		Play.Do("touch", "Ground by GroundCheck");
+		Play.Do("axis", "Horizontal 1");
+		Play.Frames(1);
+		Assert.False(Player.wallSliding);
+		Play.Do("press", "Jump");
+		Assert.True(Body.velocity.y > 0);
+	}
+
+	[Fact]
 	public void OnATouchDeviceTheSameComesFromCnControls()
 	{
 		Play.NewGame();

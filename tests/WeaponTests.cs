@@ -89,6 +89,20 @@ public class WeaponTests
 	}
 
 	[Fact]
+	public void AnArrowKillsAnEnemy11ForItsScore()
+	{
+		Play.NewGame();
+		Scenes.Get("Enemy3Health").tag = "Enemy_11";
+		Enemy.CurrentHealth = Play.Get<ArrowAttackTrigger>("ArrowTrigger").ArrowDamage_To_Enemy11;
+		Play.Do("click", "SwitchWeapon");
+		GameObject arrow = Shoot();
+		Play.Do("touch", "Enemy_11 by ArrowTrigger");
+		Assert.True(arrow == null);
+		Assert.Equal(0, Enemy.CurrentHealth);
+		Assert.Equal(Master.KillEnemy_11_Value, Master.Score);
+	}
+
+	[Fact]
 	public void TheBowKeepsItsRateShootsTheFacingWayAndGivesUpWhenEmpty()
 	{
 		Play.NewGame();

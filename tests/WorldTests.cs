@@ -225,6 +225,7 @@ public class WorldTests
 		Assert.Equal(made, Counted.made);
 		Play.Seconds(0.1f);
 		Assert.Equal(made + 1, Counted.made);
+		Assert.Equal(Counted.made, trap.GetComponent<AudioSource>().oneShots);
 	}
 
 	[Fact]
@@ -240,6 +241,9 @@ public class WorldTests
 		Assert.Equal(3, Counted.made);
 		Play.Seconds(0.6f);
 		Assert.Equal(6, Counted.made);
+		trap.fireRate = 0;
+		Play.Seconds(0.3f);
+		Assert.Equal(Counted.made / 3, trap.GetComponent<AudioSource>().oneShots);
 	}
 
 	[Fact]

@@ -94,6 +94,11 @@ namespace GoogleMobileAds.Api
 
 		public bool IsLoaded() { return loaded; }
 
-		public void Show() { Debug.Log("interstitial shown"); }
+		// An interstitial is shown once per load.
+		public void Show()
+		{
+			Debug.Log("interstitial shown");
+			loaded = false;
+		}
 	}
 }

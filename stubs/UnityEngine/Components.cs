@@ -40,8 +40,12 @@ namespace UnityEngine
 			playedAt = Engine.now;
 		}
 
+		// HOST: no sound here, so the one-shots started are counted.
+		public int oneShots;
+
 		public void PlayOneShot(AudioClip clip)
 		{
+			oneShots++;
 		}
 	}
 
