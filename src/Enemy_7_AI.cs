@@ -88,14 +88,14 @@ public class Enemy_7_AI : MonoBehaviour
 
 				if (attackingRight == true) 
 				{
-					GameObject shot = Instantiate (bullet, ShootPointRight.transform.position, ShootPointRight.transform.rotation) as GameObject;
+					GameObject shot = Instantiate (bullet, ShootPointRight.transform.position, ShootPointRight.transform.rotation);
 					shot.GetComponent<Rigidbody2D> ().velocity = direction * bulletSpeed;
 					bulletTimer = 0;
 				}
 
 				if (attackingRight == false) 
 				{
-					GameObject shot = Instantiate (bullet, ShootPointLeft.transform.position, ShootPointLeft.transform.rotation) as GameObject;
+					GameObject shot = Instantiate (bullet, ShootPointLeft.transform.position, ShootPointLeft.transform.rotation);
 					shot.GetComponent<Rigidbody2D> ().velocity = direction * bulletSpeed;
 					bulletTimer = 0;
 				}
