@@ -22,7 +22,7 @@ public class Arrow_WeaponScript : MonoBehaviour
     private Transform firePoint;
 
     private float attackTimer;
-    private float attacked = 0.3f;
+    private float attackDuration = 0.3f;
 
     public int ArrowMoveSpeed;
 
@@ -79,7 +79,7 @@ public class Arrow_WeaponScript : MonoBehaviour
                             attacking = true;
                             // Keeps attacking true for 0.3 seconds after a shot, counted down
                             // below.
-                            attackTimer = attacked;
+                            attackTimer = attackDuration;
 
 
                             Shoot();
@@ -95,7 +95,7 @@ public class Arrow_WeaponScript : MonoBehaviour
                             // fireRate of zero skips this cooldown entirely.
                             timeToFire = Time.time + 1 / fireRate;
                             attacking = true;
-                            attackTimer = attacked;
+                            attackTimer = attackDuration;
 
                             Shoot();
                             source.PlayOneShot(GameMasterClass.Bow_Audio);
@@ -114,7 +114,7 @@ public class Arrow_WeaponScript : MonoBehaviour
                         {
 
                             attacking = true;
-                            attackTimer = attacked;
+                            attackTimer = attackDuration;
 
 
                             Shoot();
@@ -128,7 +128,7 @@ public class Arrow_WeaponScript : MonoBehaviour
                         {
                             timeToFire = Time.time + 1 / fireRate;
                             attacking = true;
-                            attackTimer = attacked;
+                            attackTimer = attackDuration;
 
                             Shoot();
                             source.PlayOneShot(GameMasterClass.Bow_Audio);

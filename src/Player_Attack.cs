@@ -5,7 +5,7 @@ public class Player_Attack : MonoBehaviour {
 
 	private bool attacking;
     private float attackTimer;
-    private float attacked = 0.3f;
+    private float attackDuration = 0.3f;
     public Collider2D attackTrigger;
     private Animator anim;
 	private GameMaster GameMasterClass;
@@ -45,7 +45,7 @@ public class Player_Attack : MonoBehaviour {
                     attacking = true;
                     // The trigger stays on for 0.3 seconds of scaled time, plus the frame that
                     // turns it off. A new attack cannot begin until then.
-                    attackTimer = attacked;
+                    attackTimer = attackDuration;
                     source.PlayOneShot(GameMasterClass.Swing_Audio);
                     attackTrigger.enabled = true; 
                 }
@@ -55,7 +55,7 @@ public class Player_Attack : MonoBehaviour {
                 if (CnInputManager.GetButtonDown("AttackButton") && !attacking)
                 {
                     attacking = true;
-                    attackTimer = attacked;
+                    attackTimer = attackDuration;
                     source.PlayOneShot(GameMasterClass.Swing_Audio);
                     attackTrigger.enabled = true;
                 }
