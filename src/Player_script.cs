@@ -751,9 +751,9 @@ public class Player_script : MonoBehaviour {
 		
 										// GetInt returns 0 when the key is absent, so the first
 										// run spawns at the scene position.
-										int CheckPortPosition_Active = PlayerPrefs.GetInt ("CheckPoint_Active");
+										int CheckPoint_Active = PlayerPrefs.GetInt ("CheckPoint_Active");
 		
-										if (CheckPortPosition_Active == 0) {
+										if (CheckPoint_Active == 0) {
 			
 												PlayerPrefs.DeleteKey ("CheckPoint_Position.x");
 			
@@ -761,7 +761,7 @@ public class Player_script : MonoBehaviour {
 			
 												PlayerPrefs.DeleteKey ("CheckPoint_Position.z");
 			
-		} else if (CheckPortPosition_Active == 1) {
+		} else if (CheckPoint_Active == 1) {
 												
 												float x = PlayerPrefs.GetFloat ("CheckPoint_Position.x");
 			
