@@ -31,12 +31,12 @@ public class Parallaxing : MonoBehaviour {
 		{
 			// If the camera moves right by 1 and z = 5, this is (-1) * (-5) = 5, so the target
 			// lies 5 units further right.
-			float more = (previousCamPos.x - cam.position.x) * parallaxScales[i];//The parallax is the opposite of the camera movement because the previous frame multiplied by the scale.
-			float possPointX = backgrounds[i].position.x + more;//Set a target x position which is the current position + the paralax.
-			Vector3 possiblePoint = new Vector3(possPointX, backgrounds[i].position.y, backgrounds[i].position.z);
+			float parallax = (previousCamPos.x - cam.position.x) * parallaxScales[i];//The parallax is the opposite of the camera movement because the previous frame multiplied by the scale.
+			float targetPosX = backgrounds[i].position.x + parallax;//Set a target x position which is the current position + the paralax.
+			Vector3 targetPos = new Vector3(targetPosX, backgrounds[i].position.y, backgrounds[i].position.z);
 			// Only smoothing * deltaTime of the shift is applied. At smoothing 1 and 60 fps that
 			// is about 1/60, and the target is rebuilt from the new position next frame.
-			backgrounds[i].position = Vector3.Lerp(backgrounds[i].position, possiblePoint, smoothing * Time.deltaTime);//Smooting.
+			backgrounds[i].position = Vector3.Lerp(backgrounds[i].position, targetPos, smoothing * Time.deltaTime);//Smooting.
 		}
 		// Stored after the loop so that every background uses the same camera delta this frame.
 		previousCamPos = cam.position;//Set the previous frame to the forame of the camera position.
